@@ -1,0 +1,9 @@
+/// <summary>
+/// Kind of ad video zone.
+/// </summary>
+public enum ADCVideoZoneType
+{
+	None,
+	Interstitial,
+	V4VC
+}
