@@ -75,7 +75,7 @@ public class GameManager : MonoBehaviour {
     public float NextBlock = 500;
 
 	void Update(){
-        if (Input.GetButtonDown("Cancel")&&!sh.Dead)
+        if (Input.GetButtonDown("Cancel")&&(!sh.Dead||!_isPlaying))
         {
             if (_isPlaying)
             {

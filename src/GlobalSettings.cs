@@ -478,7 +478,7 @@ public class GlobalSettings {
 	}
 
 	/// <summary>
-	/// Init never assigns this list, so on a fresh save it stays null until something else sets it.
+	/// Init starts it empty, so a fresh save has no completed mission.
 	/// </summary>
 	public List<int> Missioni{
 		get{
@@ -569,8 +569,8 @@ public class GlobalSettings {
 
 
 	/// <summary>
-	/// Resets every field to first-run values. Missioni and occ3 are not touched here, so they keep
-	/// whatever they held before.
+	/// Resets every field to first-run values. Missioni starts empty; occ3 is not touched here, so it
+	/// keeps whatever it held before.
 	/// </summary>
 	public void Init()
 	{
@@ -643,6 +643,7 @@ public class GlobalSettings {
 		m10 = 0;
 		m13 = 0;
 		m16 = 0;
+		missioni = new List<int>();
 		full_game = false;
 		}
 

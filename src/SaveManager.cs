@@ -77,6 +77,8 @@ public class SaveManager : MonoBehaviour {
 		// The id must match an entry in the XMLFileProperties asset exactly; otherwise
 		// fileProperties is null and Load fails.
 		fileProperties = XMLFileProperties.Asset.GetFileProperties("Global Settings");
+		// A first start has no file, so the loaded values are Init's.
+		gSettings.Init();
 		Load ();
 				CanADS = false;
 
