@@ -91,6 +91,7 @@ public static partial class Scenes {
 		Sprite(bomb);
 		Box(bomb, 0.7f, 0.7f, true);
 		bomb.AddComponent<AudioSource>();
+		Obj("End", go.transform, 1, 0);
 		return go.transform;
 	}
 	static Transform Tnt(Transform explosion) {
@@ -177,7 +178,7 @@ public static partial class Scenes {
 		}
 		GameObject secondBg = Obj("Sfondo2", cam.transform);
 		secondBg.AddComponent<Animator>().AddState("Idle");
-		GameObject destroyer = Obj("Destroyer", cam.transform, -14, 0);
+		GameObject destroyer = Obj("Destroyer", cam.transform, -40, 0);
 		Body(destroyer, true);
 		Box(destroyer, 1, 20, true);
 		destroyer.AddComponent<Destroyer>();
@@ -201,7 +202,7 @@ public static partial class Scenes {
 		Ground("Tronco", trunk.transform, 3, 27);
 		Ground("Ground", trunk.transform, 31, 40);
 		Zone("DeactiveJ", trunk.transform, 4, 0, 0.5f, 3, "DeactiveJ");
-		Zone("ActiveJ", trunk.transform, 26, 0, 0.5f, 3, "ActiveJ");
+		Zone("ActiveJ", trunk.transform, 20, 0, 0.5f, 3, "ActiveJ");
 		Zone("Water", trunk.transform, 29, -3.2f, 4, 1, "IDZ");
 		Zone("NoEnemy", trunk.transform, 30, 1, 6, 6, "NoEnemy");
 		Obj("End", trunk.transform, 30, 0);
