@@ -111,14 +111,16 @@ public static class Program {
 		return "";
 	}
 
-	/// <summary>An object by path, inactive ones too.</summary>
+	/// <summary>An object by path: the active one, else an inactive one or a prefab.</summary>
 	public static GameObject Find(string path) {
+		GameObject live = GameObject.Find(path);
+		if (live != null) return live;
 		string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
 		foreach (GameObject root in World.Roots()) {
 			Transform t = root.name != parts[0] ? null : parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
 			if (t != null) return t.gameObject;
 		}
-		return GameObject.Find(path);
+		return null;
 	}
 	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 }

@@ -1,6 +1,5 @@
 // The scenes, built from code as the engine would load them: the objects, names, tags, layers,
 // children and inspector values the scripts look up. Art and sound are blank placeholders.
-using System.Collections.Generic;
 using System.Linq;
 using Soomla.Store.CS;
 using UnityEngine;
