@@ -1,6 +1,6 @@
 // Scene 2, "Game": the sheep, the camera with its backgrounds and the generator, the HUD, pause and
 // game-over panels, and the prefabs the generator and the spawn points copy. Ground tops are at
-// y = -1; each terrain piece is 20 long and its ground reaches 10 further, under the next piece.
+// y = -1; each terrain piece is 20 long and its ground reaches 15 further, under the next piece.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -141,10 +141,10 @@ public static partial class Scenes {
 		return go;
 	}
 
-	/// <summary>A terrain piece: ground from 0 to 30, "End" at 20, spawn points at ground level.</summary>
+	/// <summary>A terrain piece: ground from 0 to 35, "End" at 20, spawn points at ground level.</summary>
 	static Transform Piece(string name, System.Action<Randomizer> kinds, params float[] points) {
 		GameObject go = World.Prefab(Obj(name));
-		Ground("Ground", go.transform, 0, 30);
+		Ground("Ground", go.transform, 0, 35);
 		Obj("End", go.transform, 20, 0);
 		foreach (float x in points) {
 			GameObject p = Obj("Spawn", go.transform, x, -0.4f);
@@ -164,8 +164,7 @@ public static partial class Scenes {
 		System.Action<Randomizer> spawn = r => { r.birds = birds; r.coins = coins; r.Cassa = crates; r.TNTs = tnts; r.Heart = heart; };
 
 		// camera, backgrounds, generator
-		GameObject cam = Obj("Main Camera", null, 0, 0);
-		cam.AddComponent<Camera>();
+		GameObject cam = MainCamera();
 		cam.AddComponent<AspectRatio>();
 		CAM view = cam.AddComponent<CAM>();
 		view.mountains = Anim(Obj("Mountains", cam.transform), "Idle", "Sfondo");
@@ -178,7 +177,7 @@ public static partial class Scenes {
 		}
 		GameObject secondBg = Obj("Sfondo2", cam.transform);
 		secondBg.AddComponent<Animator>().AddState("Idle");
-		GameObject destroyer = Obj("Destroyer", cam.transform, -40, 0);
+		GameObject destroyer = Obj("Destroyer", cam.transform, -45, 0);
 		Body(destroyer, true);
 		Box(destroyer, 1, 20, true);
 		destroyer.AddComponent<Destroyer>();
@@ -200,7 +199,7 @@ public static partial class Scenes {
 		GameObject trunk = World.Prefab(Obj("TRONCO!"));
 		Ground("Ground", trunk.transform, 0, 3);
 		Ground("Tronco", trunk.transform, 3, 27);
-		Ground("Ground", trunk.transform, 31, 40);
+		Ground("Ground", trunk.transform, 31, 45);
 		Zone("DeactiveJ", trunk.transform, 4, 0, 0.5f, 3, "DeactiveJ");
 		Zone("ActiveJ", trunk.transform, 20, 0, 0.5f, 3, "ActiveJ");
 		Zone("Water", trunk.transform, 29, -3.2f, 4, 1, "IDZ");

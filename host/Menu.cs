@@ -47,8 +47,7 @@ public static partial class Scenes {
 	}
 
 	public static void Menu() {
-		GameObject cam = Obj("Main Camera", null, 0, 0);
-		cam.AddComponent<Camera>();
+		GameObject cam = MainCamera();
 		cam.AddComponent<AspectRatio>().Menu = true;
 		Music("Menu Music");
 		GameObject canvas = Ui("Canvas", null);

@@ -21,6 +21,12 @@ public static partial class Scenes {
 		t.text = text;
 		return t;
 	}
+	static GameObject MainCamera() {
+		GameObject cam = Obj("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		return cam;
+	}
 	static Sprite Art(string name) { return new Sprite(name); }
 	static AudioClip Sound(string name, float length = 0.5f) { return new AudioClip(name, length); }
 	static Animator Anim(GameObject go, params string[] states) {
@@ -53,7 +59,7 @@ public static partial class Scenes {
 
 	/// <summary>Scene 0: the kept managers, the store and sign-in start-up, and the logo animation.</summary>
 	public static void Logo() {
-		Obj("Main Camera", null, 0, 0).AddComponent<Camera>();
+		MainCamera();
 		SaveManager sv = Obj("SaveManager").AddComponent<SaveManager>();
 		GameObject mm = Obj("MissionManager");
 		MissionManager missions = mm.AddComponent<MissionManager>();

@@ -98,7 +98,7 @@ public class GameManager : MonoBehaviour {
         }
 		CoinText.text = "= " + playcoin;
         CoinPlay.text = "= " + playcoin;
-		CoinGO.text = "= "+totalcoins.ToString();
+		CoinGO.text = "= "+(totalcoins+playcoin).ToString();
 		Metritxt.text = TotalDistance+"m";
         scoretxt.text = Language.Ingame[0] + Metritxt.text;
         // Distance counts only once the sheep has passed x = -3; the +3 makes that point read as 0

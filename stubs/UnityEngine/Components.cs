@@ -26,6 +26,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour {
 		public float aspect = 16f / 9f;
+		/// <summary>The active camera tagged "MainCamera".</summary>
+		public static Camera main { get { GameObject go = GameObject.FindGameObjectWithTag("MainCamera"); return go == null ? null : go.GetComponent<Camera>(); } }
 	}
 
 	public class CanvasGroup : Component {
