@@ -13,12 +13,6 @@ public class MenuTests : Play {
 	/// <summary>The player quits from the menu and starts the game again.</summary>
 	void Relaunch() { Run("quit"); Start(); }
 	string MenuState(string path = "Canvas") { return Get<Animator>(path).CurrentState(); }
-	/// <summary>Plays a game with no input until the sheep dies and the game-over panel shows.</summary>
-	void PlayUntilDeath() {
-		Run("click Canvas/Play ButtonLoadLevel Game", "frames 2");
-		GameManager gm = Find<GameManager>();
-		Assert.True(Until(() => !gm._isPlaying && Time.timeScale == 0, 60 * 120));
-	}
 
 	[Fact]
 	public void EachStartCountsALaunchAndTheLogoEndOpensTheMenu() {

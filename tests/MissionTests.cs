@@ -5,14 +5,6 @@ using Xunit;
 public class MissionTests : Play {
 	const string One = "Canvas/Missions/Mission One/";
 
-	/// <summary>Plays a game with no input until the sheep dies and the game-over panel shows.</summary>
-	GameManager PlayUntilDeath() {
-		Run("click Canvas/Play ButtonLoadLevel Game", "frames 2");
-		GameManager gm = Find<GameManager>();
-		Assert.True(Until(() => !gm._isPlaying && Time.timeScale == 0, 60 * 120));
-		return gm;
-	}
-
 	[Fact]
 	public void FiveDeathsCompletePlayFiveTimesAndItStaysDone() {
 		Start();

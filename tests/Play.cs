@@ -18,6 +18,13 @@ public abstract class Play : IDisposable {
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 	protected SaveManager Save { get { return Find<SaveManager>(); } }
 	protected string Text(string path) { return Get<UnityEngine.UI.Text>(path).text; }
+	/// <summary>Plays a game with no input until the sheep dies and the game-over panel shows.</summary>
+	protected GameManager PlayUntilDeath() {
+		Run("click Canvas/Play ButtonLoadLevel Game", "frames 2");
+		GameManager gm = Find<GameManager>();
+		Assert.True(Until(() => !gm._isPlaying && Time.timeScale == 0, 60 * 120));
+		return gm;
+	}
 	/// <summary>Steps frames until the condition holds; false when it never did.</summary>
 	protected static bool Until(Func<bool> condition, int frames) {
 		for (int i = 0; i < frames; i++) { if (condition()) return true; World.Step(1); }
