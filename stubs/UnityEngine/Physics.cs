@@ -78,24 +78,25 @@ namespace UnityEngine
 
 		internal static void Step(float dt) {
 			List<Collider2D> all = Colliders();
+			Dictionary<Collider2D, Rigidbody2D> body = all.ToDictionary(c => c, c => c.attachedRigidbody);
 			foreach (Rigidbody2D rb in World.Live(typeof(Rigidbody2D)).Cast<Rigidbody2D>().ToList()) {
 				if (!rb.isKinematic) rb.velocity = rb.velocity + gravity * (rb.gravityScale * dt);
-				List<Collider2D> own = all.Where(c => c.attachedRigidbody == rb && !c.isTrigger).ToList();
+				List<Collider2D> own = all.Where(c => body[c] == rb && !c.isTrigger).ToList();
 				float bottom = own.Count > 0 ? own.Min(c => c.Min.y) : 0;
 				rb.transform.position = rb.transform.position + (Vector3)(rb.velocity * dt);
 				if (rb.isKinematic || rb.velocity.y > 0) continue;
 				foreach (Collider2D c in own)
 					foreach (Collider2D o in all)
-						if (!o.isTrigger && o.attachedRigidbody != rb && c.Overlaps(o) && bottom >= o.Max.y - 0.05f) {
+						if (!o.isTrigger && body[o] != rb && c.Overlaps(o) && bottom >= o.Max.y - 0.05f) {
 							rb.transform.position = rb.transform.position + new Vector3(0, o.Max.y - c.Min.y, 0);
 							rb.velocity = new Vector2(rb.velocity.x, 0);
 						}
 			}
 			var now = new HashSet<Tuple<Collider2D, Collider2D>>();
-			List<Collider2D> moving = all.Where(c => c.attachedRigidbody != null).ToList();
+			List<Collider2D> moving = all.Where(c => body[c] != null).ToList();
 			foreach (Collider2D a in moving)
 				foreach (Collider2D b in all)
-					if (a != b && (a.isTrigger || b.isTrigger) && a.attachedRigidbody != b.attachedRigidbody && a.Overlaps(b))
+					if (a != b && (a.isTrigger || b.isTrigger) && body[a] != body[b] && a.Overlaps(b))
 						now.Add(a.id < b.id ? Tuple.Create(a, b) : Tuple.Create(b, a));
 			foreach (var p in now.ToList()) Send(p, touching.Contains(p) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
 			foreach (var p in touching.Where(p => !now.Contains(p)).ToList()) if (p.Item1 && p.Item2) Send(p, "OnTriggerExit2D");
