@@ -202,7 +202,7 @@ public static partial class Scenes {
 		Ground("Ground", trunk.transform, 31, 45);
 		Zone("DeactiveJ", trunk.transform, 4, 0, 0.5f, 3, "DeactiveJ");
 		Zone("ActiveJ", trunk.transform, 20, 0, 0.5f, 3, "ActiveJ");
-		Zone("Water", trunk.transform, 29, -3.2f, 4, 1, "IDZ");
+		Zone("Water", trunk.transform, 29, -3.8f, 4, 1, "IDZ");
 		Zone("NoEnemy", trunk.transform, 30, 1, 6, 6, "NoEnemy");
 		Obj("End", trunk.transform, 30, 0);
 		g.TR = trunk.transform;
@@ -298,6 +298,7 @@ public static partial class Scenes {
 		pum.secondBg = secondBg;
 		pum.CS = colour;
 		pum.TAC = new[] { Sound("Super Intro", 2.572f), Sound("Super Loop", 4) };
+		power.AddComponent<SFX>();
 
 		GameObject items = Ui("Items", hud);
 		ButtonItems[] buttons = new[] { "Hearts", "Weed", "Cocaine" }.Select(v => {

@@ -57,7 +57,7 @@ public static class Program {
 			case "touch": int n = w.Length > 2 ? int.Parse(w[2]) : 1; World.Touch((TouchPhase)Enum.Parse(typeof(TouchPhase), w[1]), n); World.Step(n); break;
 			case "click": Click(w[1], w[2], w.Length > 3 ? w[3] : null); break;
 			case "focus": World.Focus(w[1] == "on"); break;
-			case "print": Print(w[1]); break;
+			case "print": Print(line.Trim().Split(new[] { ' ' }, 2)[1].Trim()); break;
 			case "texts": foreach (Text t in Object.FindObjectsOfType<Text>()) if (t.enabled && !string.IsNullOrEmpty(t.text)) World.Print(Path(t.transform) + ": " + t.text.Replace("\n", "\\n")); break;
 			case "quit": Application.Quit(); break;
 			default: World.Print(Usage); break;

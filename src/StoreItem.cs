@@ -80,6 +80,10 @@ public class StoreItem : MonoBehaviour
                     if (!MM.IsInvoking("Mission13")) { MM.Invoke("Mission13", 1); }
                 }
                 break;
+            //stessa cosa, uno se sbloccato
+            case "XRay":
+                Quantità = SV._XRay ? 1 : 0;
+                break;
         }
         //Imposta il testo
         PriceText.text = Prezzo.ToString();

@@ -118,8 +118,8 @@ public class GameTests : Play {
 		Assert.InRange(X(sh) - X(log), 19, 21);
 		Run("frames 1");
 		Assert.False(sh.rigidbody2D.isKinematic);
-		Assert.True(Until(() => sh.Dead, 300)); // no jump: the water after the log kills
-		Assert.Equal(-1, sh.VIta);
+		Assert.True(Until(() => sh.Dead, 300)); // no jump: the fall after the log kills
+		Assert.True(sh.transform.position.y < -2.4f);
 	}
 
 	[Fact]
@@ -432,13 +432,14 @@ public class GameTests : Play {
 	[InlineData(false)]
 	public void SoundsPlayOnlyWithSoundOnAtItsVolume(bool on) {
 		Start("--seed", "17");
-		Sheep sh = Game(Rich.Concat(new[] { Buy("Upgrades/VitaMax"), Buy("Accessories/Crate"),
+		Sheep sh = Game(Rich.Concat(new[] { Buy("Upgrades/VitaMax"), Buy("Accessories/Crate"), Buy("Items/Cocaine"),
 			"click Canvas/Settings/SoundSlider value 0.5", "click Canvas/Settings/SoundToggle SoundEnable " + on, "frames 1" }).ToArray());
 		Dictionary<string, float> heard = new Dictionary<string, float>();
 		Func<Func<bool>, int, bool> listen = (done, frames) => Until(() => {
 			foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>()) {
 				if (a.lastClip != null) heard[a.lastClip.name] = a.lastVolume;
 				if (a.name == "Stelo" || a.name == "Sound") heard[a.name] = a.volume; // plant (SFX), tractor (rigidmove)
+				if (a.name == "Power" && a.isPlaying) heard[a.name] = a.volume; // cocaine music (SFX)
 			}
 			return done();
 		}, frames);
@@ -449,9 +450,11 @@ public class GameTests : Play {
 		Assert.True(listen(() => !sh.invincible, 80));
 		sh.invincible = true; // the last life is kept until the heart comes
 		Assert.True(listen(() => sh.VIta == 1, 60 * 60));
+		Run("click Canvas/Gui/Items/Cocaine UseItem");
+		listen(() => false, 60); // the music
 		// the jump plays on the run source, whose own volume is Svolume too
 		Assert.Equal(on, heard.TryGetValue("Jump", out float jump) && jump > 0);
-		string[] sounds = { "Coin", "Sacco", "Hurt", "Heart", "Explosion", "Stelo", "Sound" };
+		string[] sounds = { "Coin", "Sacco", "Hurt", "Heart", "Explosion", "Stelo", "Sound", "Power" };
 		string want = string.Join(", ", sounds.Select(s => s + (on ? " 0.5" : " silent")));
 		string got = string.Join(", ", sounds.Select(s => s + (heard.TryGetValue(s, out float v) && v > 0 ? " " + v : " silent")));
 		Assert.True(want == got, "heard " + got);

@@ -58,5 +58,18 @@ public class MissionTests : Play {
 		mm.Mission15();
 		Assert.Equal(2000 + Scenes.Rewards[14], Save._Coins);
 		Assert.DoesNotContain(14, MissionManager.MissionIndex);
+		// "Cursed gravity !!": below -2.4 while upside down, that is off the log's end in "Sotto"
+		Save._Missioni = Enumerable.Range(0, 20).Where(i => i != 18).ToList();
+		Save.Save();
+		Start();
+		Run("click Canvas/Play ButtonLoadLevel Game", "frames 2");
+		Sheep sh = Find<Sheep>();
+		sh.invincible = true; // 87 s of hazards before the log are not this case
+		Assert.True(Until(() => sh.wood, 100 * 60));
+		Run("press Jump");
+		Assert.True(Until(() => sh.Dead, 600));
+		Assert.Equal("Cursed gravity !!", Text("Canvas/Pause/Mission_Complete/Title"));
+		Assert.Contains(18, Save._Missioni);
+		Assert.Equal(2000 + Scenes.Rewards[14] + Scenes.Rewards[18], Find<GameManager>().totalcoins);
 	}
 }

@@ -39,6 +39,15 @@ public class StoreTests : Play {
 		Assert.Equal(coins.ToString(), Text("Canvas/Coins"));
 		foreach (string tag in new[] { "<Coins>" + coins + "<", "<Hearts>1<", "<Weed>1<", "<Weedup>1<", "<Weedupsec>3.2<", "<XRay>true<" })
 			Assert.Contains(tag, Saved());
+		// the X-ray is one of a kind: owned after a restart, not sold again
+		Run("quit");
+		Start();
+		Run("click " + S + "Items Contain", "frames 10");
+		Assert.Equal("X 1", Text(S + "Items/XRay/Quantity"));
+		Click("Items/XRay", "Buy");
+		Assert.Equal(coins, Save._Coins);
+		Assert.Equal("Exit", Get<Animator>("Canvas/Popup").CurrentState());
+		Assert.Equal(Language.Popus[0], Text("Canvas/Popup/Splash/Text"));
 	}
 
 	[Fact]
