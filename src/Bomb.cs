@@ -36,6 +36,8 @@ public class Bomb : MonoBehaviour {
 				audio.PlayOneShot(Explo, UIManager.Svolume);	
 			}
 		GetComponent<SpriteRenderer>().enabled = false;
+		// The trigger goes off with the sprite, so a second touch sets off nothing.
+		GetComponent<Collider2D>().enabled = false;
 		// Replaces the prefab reference with the spawned copy, so the field no longer points at
 		// the prefab.
 		_explosion = Instantiate(_explosion,transform.position,transform.rotation) as Transform;

@@ -86,7 +86,8 @@ public class Generator : MonoBehaviour {
         // restarted after the trunk is placed.
         CancelInvoke("SpawnTr");
         CancelInvoke("SpawnTerrain");
-        Invoke("SpawnEnemys", 2);
+        // One pending call at most, so retries start no second bird loop.
+        if (!IsInvoking("SpawnEnemys")) { Invoke("SpawnEnemys", 2); }
         
         if (_end.position.x < transform.position.x)
         {  

@@ -569,8 +569,7 @@ public class GlobalSettings {
 
 
 	/// <summary>
-	/// Resets every field to first-run values. Missioni starts empty; occ3 is not touched here, so it
-	/// keeps whatever it held before.
+	/// Resets every field to first-run values. Missioni starts empty.
 	/// </summary>
 	public void Init()
 	{
@@ -595,6 +594,8 @@ public class GlobalSettings {
 		version = "1.0.0";
 		
 		coins = 0;
+
+		score = 0;
 
 		scolor = "White";
 		
@@ -626,6 +627,7 @@ public class GlobalSettings {
 		cap2 = false;
 		occ1 = false;
 		occ2 = false;
+		occ3 = false;
 		xray = false;
 		boc1 = false;
 		boc2 = false;

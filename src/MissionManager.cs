@@ -8,7 +8,7 @@ public class MissionManager : MonoBehaviour
     /// <summary>
     /// Holds the indices of missions not yet done, in ascending order; slots [0] and [1] are the
     /// two missions shown. Being static, it outlives scene loads and instances, so every Start call
-    /// appends another full 0..N-1 run to it.
+    /// empties it before filling it with one full 0..N-1 run.
     /// </summary>
     public static List<int> MissionIndex = new List<int>();
 
@@ -37,7 +37,7 @@ public class MissionManager : MonoBehaviour
     void Awake()
     {
         // The manager survives scene changes, but every scene that contains one spawns another
-        // copy with its own Start, and each of those appends to the shared static MissionIndex.
+        // copy with its own Start, and each of those refills the shared static MissionIndex.
         DontDestroyOnLoad(gameObject);
     }
 
@@ -61,8 +61,8 @@ public class MissionManager : MonoBehaviour
 
 			if (MissionIndex[0] == 15 || MissionIndex[1] == 15)
 			{
-				// Mission16 has no condition of its own and pays on every call, so this check is
-				// its only gate. The same applies to the checks for Mission17 and Mission18 below.
+				// Mission16 has no condition of its own, so this check is its only gate. The same
+				// applies to the checks for Mission17 and Mission18 below.
 				if (SV._Occhiali != 0 || SV._Cappelli != 0)
 				{
 					Invoke("Mission16", 0.5f);
@@ -116,6 +116,7 @@ public class MissionManager : MonoBehaviour
         // Fills the open list with every mission index, so the count of Language.MissionTitles
         // decides how many missions exist. MissionList and MissionRicomp must have at least that
         // many entries, or the indexing in CeckSave and Info throws.
+        MissionIndex.Clear();
         for (int i = 0; i < Language.MissionTitles.Count(); i++)
         {
             MissionIndex.Add(i);
@@ -141,8 +142,6 @@ public class MissionManager : MonoBehaviour
             if (SV._Missioni.Contains(i))
             {
                 MissionList[i] = true;
-                // List.Remove drops only the first match, so a duplicate index left by a second
-                // Start would keep the mission open.
                 MissionIndex.Remove(i);
             }
         }
@@ -276,10 +275,9 @@ public class MissionManager : MonoBehaviour
             SV._M0 = M1Lcount;
         }
 
-        // Uses an exact match, so it fires once, on the call that reaches 5. In a scene other than
-        // "Game", it can fire on every call once the count is already 5, and each time it pays
-        // again and adds 0 to _Missioni again.
-        if (M1Lcount == 5)
+        // The count stops at 5, so the MissionList flag keeps a completed mission from paying and
+        // adding 0 to _Missioni again on a later call.
+        if (M1Lcount == 5 && !MissionList[0])
         {
             MissionList[0] = true;
             SV._M0 = M1Lcount;
@@ -315,8 +313,9 @@ public class MissionManager : MonoBehaviour
 
     public void Mission2()
     {
-        // Has no guard, so every call pays the reward again and appends the index to _Missioni
+        // Has no condition of its own; the MissionList flag keeps a completed mission from paying
         // again. The same holds for Mission3, 4, 6, 7, 16, 18, 19 and 20.
+        if (MissionList[1]) { return; }
         MissionList[1] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -343,6 +342,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission3()
     {
+        if (MissionList[2]) { return; }
         MissionList[2] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -368,6 +368,7 @@ public class MissionManager : MonoBehaviour
     }
     public void Mission4()
     {
+        if (MissionList[3]) { return; }
         MissionList[3] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -400,7 +401,7 @@ public class MissionManager : MonoBehaviour
             SV._M4 = WeedCount;
         }
 
-        if (WeedCount == 5)
+        if (WeedCount == 5 && !MissionList[4])
         {
             MissionList[4] = true;
             SV._M4 = WeedCount;
@@ -430,6 +431,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission6()
     {
+        if (MissionList[5]) { return; }
         MissionList[5] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -456,6 +458,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission7()
     {
+        if (MissionList[6]) { return; }
         MissionList[6] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -489,7 +492,7 @@ public class MissionManager : MonoBehaviour
             TroncoCount += 1;
         }
 
-        if (TroncoCount == 20)
+        if (TroncoCount == 20 && !MissionList[7])
         {
             MissionList[7] = true;
 
@@ -562,7 +565,7 @@ public class MissionManager : MonoBehaviour
             SV._M9 = bombs;
         }
 
-        if (bombs == 30)
+        if (bombs == 30 && !MissionList[9])
         {
             MissionList[9] = true;
             SV._M9 = bombs;
@@ -642,7 +645,7 @@ public class MissionManager : MonoBehaviour
     {
         // Completes only when the saved _Occhiali value is exactly 3. It is called by
         // OnLevelWasLoaded, when mission 11 is shown on scene 2.
-        if (SV._Occhiali == 3)
+        if (SV._Occhiali == 3 && !MissionList[11])
         {
             MissionList[11] = true;
 
@@ -673,7 +676,7 @@ public class MissionManager : MonoBehaviour
     {
         // Completes only when the saved _VitaMax is exactly 3. It is polled from Info while
         // mission 12 is open.
-        if (SV._VitaMax == 3)
+        if (SV._VitaMax == 3 && !MissionList[12])
         {
             MissionList[12] = true;
 
@@ -708,7 +711,7 @@ public class MissionManager : MonoBehaviour
             SV._M13 = bombcassa;
         }
 
-        if (bombcassa == 5)
+        if (bombcassa == 5 && !MissionList[13])
         {
             MissionList[13] = true;
             SV._M13 = bombcassa;
@@ -738,8 +741,8 @@ public class MissionManager : MonoBehaviour
 
     public void Mission15()
     {
-        // This is the only reward method that checks its own MissionList flag, so repeated calls
-        // from every scene 1 or 2 load pay at most once. The threshold is checked against saved
+        // Like every reward method, it checks its own MissionList flag, so repeated calls from
+        // every scene 1 or 2 load pay at most once. The threshold is checked against saved
         // coins, not the run total in GameManager.
         if (SV._Coins >= 2000 && !MissionList[14])
         {
@@ -772,6 +775,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission16()
     {
+        if (MissionList[15]) { return; }
         MissionList[15] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -804,7 +808,7 @@ public class MissionManager : MonoBehaviour
             SV._M16 = CannaPlay;
         }
 
-        if (CannaPlay == 5)
+        if (CannaPlay == 5 && !MissionList[16])
         {
             MissionList[16] = true;
             SV._M16 = CannaPlay;
@@ -834,6 +838,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission18()
     {
+        if (MissionList[17]) { return; }
         MissionList[17] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -859,6 +864,7 @@ public class MissionManager : MonoBehaviour
     }
     public void Mission19()
     {
+        if (MissionList[18]) { return; }
         MissionList[18] = true;
 
         if (Application.loadedLevelName == "Game")
@@ -885,6 +891,7 @@ public class MissionManager : MonoBehaviour
 
     public void Mission20()
     {
+        if (MissionList[19]) { return; }
         MissionList[19] = true;
 
         if (Application.loadedLevelName == "Game")

@@ -41,9 +41,14 @@ public class PlayV4VCAdButton : MonoBehaviour
         else
         {
             ThisBtn.interactable = false;
-            // This Invoke names a method that takes parameters.
-            Invoke("OnAdAvailabilityChange", 2);
+            // Asks again in 2 seconds.
+            Invoke("CheckAvailability", 2);
         }
+    }
+
+    void CheckAvailability()
+    {
+        OnAdAvailabilityChange(AdColony.IsVideoAvailable(zoneId), zoneId);
     }
 
     public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)

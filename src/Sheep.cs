@@ -102,8 +102,8 @@ public class Sheep : MonoBehaviour {
 				if (!Pivot.GetCurrentAnimatorStateInfo(0).IsName("AfterDead")){Pivot.Play ("Dead");}} // after dead ske
 			if (Pivot.GetCurrentAnimatorStateInfo(0).IsName("AfterDead")){GM._isPlaying = false;}}
 		// Riding a log makes the body kinematic, so gravity and jump forces do nothing until wood
-		// is cleared.
-		if (wood) {rigidbody2D.isKinematic = true;} 
+		// is cleared; a dead body stays kinematic.
+		if (wood || Dead) {rigidbody2D.isKinematic = true;} 
 		else {rigidbody2D.isKinematic = false;}
 		// set?player falling
 		if(rigidbody2D.velocity.y<0){

@@ -201,11 +201,16 @@ public class UIManager : MonoBehaviour {
                 GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID"); 
             }else
             {
-                // On failure a second sign-in is tried once, but success here opens nothing.
+                // On failure a second sign-in is tried once; success here reports and opens the same.
                 Social.localUser.Authenticate((bool succe) =>
                 {
                     if(succe)
-                    { }
+                    {
+                        GooglePlayGames.PlayGamesPlatform.Instance.ReportScore(SV._HighScore, "YOUR_LEADERBOARD_ID", (bool succ) =>
+                        {
+                        });
+                        GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+                    }
                      else
                     {
                         print("non sei loggato");

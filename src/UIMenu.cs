@@ -162,9 +162,13 @@ public class UIMenu : MonoBehaviour {
         SV._Cap2 = false;
         SV._Occ1 = false;
         SV._Occ2 = false;
+        SV._Occ3 = false;
         SV._XRay = false;
         SV._Boc1 = false;
         SV._Boc2 = false;
+        SV._Boc3 = false;
+        SV._CrateStartBuy = false;
+        SV._CrateStart = false;
         SV._Occhiali = 0;
         SV._Bocca = 0;
         SV._Cappelli = 0;

@@ -332,7 +332,7 @@ public class GameTests : Play {
 
 	[Fact]
 	public void BalloonOverTheWaterBlowsUpAndCostsALife() {
-		Start("--seed", "3");
+		Start("--seed", "4");
 		Sheep sh = RichGame("Upgrades/VitaMax");
 		sh.invincible = true; // 87 s of hazards before the log are not this case
 		Assert.True(Until(() => Clone("TRONCO!") != null, 100 * 60));

@@ -23,6 +23,8 @@ public class MissionTests : Play {
 		Assert.Equal("I'm the king of the world!", Text("Canvas/Missions/Mission Two/Mission/Title"));
 		Start();
 		Assert.Equal("For an extra dollar", Text(One + "Mission/Title"));
+		// a later call finds it done and pays no second time
+		Find<MissionManager>().Mission1();
 		Assert.Equal(before + Scenes.Rewards[0] + gm.playcoin, Save._Coins);
 	}
 
