@@ -8,12 +8,12 @@ public class AspectRatio : MonoBehaviour {
 	void Start () {
             // Ratios are snapped to the nearest supported band from below. For example, 1280x800
             // gives 1.6 and the camera uses 16/10.
-            RAR = (float)Screen.width / (float)Screen.height;
+            RAR = (float)Screen.width / Screen.height;
             if (!Menu)
             {
                 if (RAR >= 1.7f)
                 {
-                    camera.aspect = 1.77777777777778f;
+                    camera.aspect = 16f / 9f;
                     AR = "16/9";
                 }
                 else if (RAR >= 1.6f )

@@ -23,7 +23,7 @@ public class Container : MonoBehaviour {
 		if(Accessories){
 			// Separators count as 0.85 of a row; 4 items and 2 separators give 77.5 * 2.3 =
 			// 178.25.
-			WindowSize = new Vector2 (0, (77.5f * ((float)Obj.Length - (0.85f * (float)Separators))));
+			WindowSize = new Vector2 (0, (77.5f * (Obj.Length - (0.85f * Separators))));
 		}else WindowSize = new Vector2 (0, 76.5f * Obj.Length);
 		for (int i = 0; i < Obj.Length; i++)
 			Obj[i].transform.gameObject.SetActive (false);

@@ -108,7 +108,7 @@ public class GameManager : MonoBehaviour {
             float addDist = 0;
             if (DistanceMoltiplier > 0)
             {
-                addDist += addDist + DistanceMoltiplier;
+                addDist = DistanceMoltiplier;
             }
             TotalDistance = (int)sh.transform.position.x + (int)addDist + 3;
            
@@ -125,10 +125,9 @@ public class GameManager : MonoBehaviour {
             scoretxt.text = null;
 
         }
-        else while (TotalDistance != highscore)
+        else
         {
             recordtxt.text = Language.Ingame[2] + highscore + "m";
-            break;
         }
         if (MissionManager.MissionIndex[0] == 3 || MissionManager.MissionIndex[1] == 3)
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.UI;
 
 public class MissionManager : MonoBehaviour
@@ -117,7 +116,7 @@ public class MissionManager : MonoBehaviour
         // decides how many missions exist. MissionList and MissionRicomp must have at least that
         // many entries, or the indexing in CeckSave and Info throws.
         MissionIndex.Clear();
-        for (int i = 0; i < Language.MissionTitles.Count(); i++)
+        for (int i = 0; i < Language.MissionTitles.Length; i++)
         {
             MissionIndex.Add(i);
         }
@@ -137,7 +136,7 @@ public class MissionManager : MonoBehaviour
         bombcassa = SV._M13;
         CannaPlay = SV._M16;
 
-        for (int i = 0; i < Language.MissionTitles.Count(); i++)
+        for (int i = 0; i < Language.MissionTitles.Length; i++)
         {
             if (SV._Missioni.Contains(i))
             {

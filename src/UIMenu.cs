@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Linq;
 using UnityEngine.UI;
 
 /// <summary>
@@ -186,11 +185,11 @@ public class UIMenu : MonoBehaviour {
 
         MissionManager.MissionIndex.Clear();
         // Every mission index is put back in order, one per title.
-        for (int i = 0; i < Enumerable.Count(Language.MissionTitles); i++)
+        for (int i = 0; i < Language.MissionTitles.Length; i++)
         {
             MissionManager.MissionIndex.Add(i);
         }
-        for (int i = 0; i < Enumerable.Count(MM.MissionList); i++)
+        for (int i = 0; i < MM.MissionList.Count; i++)
         {
             MM.MissionList[i] = false;
         }
