@@ -46,7 +46,7 @@ public class IAP : MonoBehaviour
                 //Fetching the first currency pack store item and initiating a purchase on it.
                 case 0:
                     StoreInventory.BuyItem(StoreInfo.CurrencyPacks[0].ItemId);
-                    coins = StoreInventory.GetItemBalance("coins");
+                    coins = StoreInventory.GetItemBalance(GameAssets.CURRENCY_ITEM_ID);
                     // The pack amount is remembered here because the credit happens later, in
                     // onMarketPurchase, not on this call.
                     Storecoins = StoreInfo.CurrencyPacks[0].CurrencyAmount;
@@ -54,13 +54,13 @@ public class IAP : MonoBehaviour
                 //Fetching the second currency pack store item and initiating a purchase on it.
                 case 1:
                     StoreInventory.BuyItem(StoreInfo.CurrencyPacks[1].ItemId);
-                    coins = StoreInventory.GetItemBalance("coins");
+                    coins = StoreInventory.GetItemBalance(GameAssets.CURRENCY_ITEM_ID);
                     Storecoins = StoreInfo.CurrencyPacks[1].CurrencyAmount;
                     break;
                 //Fetching the third currency pack store item and initiating a purchase on it.
                 case 2:
                     StoreInventory.BuyItem(StoreInfo.CurrencyPacks[2].ItemId);
-                    coins = StoreInventory.GetItemBalance("coins");
+                    coins = StoreInventory.GetItemBalance(GameAssets.CURRENCY_ITEM_ID);
                     Storecoins = StoreInfo.CurrencyPacks[2].CurrencyAmount;
                     break;
                 //Fetching the first goods item and initiating a purchase on it.
