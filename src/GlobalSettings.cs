@@ -59,11 +59,6 @@ public class GlobalSettings {
 	private int m16;
 
 	/// <summary>
-	/// Not read or written anywhere in this class.
-	/// </summary>
-	static Dictionary<string, int> ff;
-
-	/// <summary>
 	/// Written as an XML attribute on the root rather than as a child element.
 	/// </summary>
 	[System.Xml.Serialization.XmlAttributeAttribute]

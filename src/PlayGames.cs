@@ -1,11 +1,9 @@
 using UnityEngine;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using System;
 
 public class PlayGames : MonoBehaviour {
 	public SaveManager SV;
-    private static Action<bool> fg;
     
 	void Start () {
         PlayGamesPlatform.DebugLogEnabled = true;
