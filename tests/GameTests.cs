@@ -1,4 +1,4 @@
-// The Game scene's jobs (issue 9), each started from the menu as a player does: store purchases and
+// The Game scene, each test started from the menu as a player does: store purchases and
 // settings first, then Play, then frames, presses, touches and clicks.
 using System;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ public class GameTests : Play {
 		Assert.InRange(record, 20, 30);
 		Run("click Canvas/GameOver/Retry LoadLevel Game", "frames 2");
 		sh = Find<Sheep>();
-		sh.invincible = true; // the hazards are not this job
+		sh.invincible = true; // the hazards are not this test
 		Run("frames 120");
 		int m = (int)X(sh) + 3; // the text shows the last frame's distance
 		Assert.InRange(int.Parse(Text("Canvas/Gui/Metri").TrimEnd('m')), m - 1, m);
@@ -96,7 +96,7 @@ public class GameTests : Play {
 	public void LogComesWithBirdsIsRiddenFlippedAndLeft() {
 		Start();
 		Sheep sh = Game();
-		sh.invincible = true; // the hazards on the way are not this job
+		sh.invincible = true; // the hazards on the way are not this test
 		float start = Time.time;
 		Assert.True(Until(() => Clone("TRONCO!") != null, 100 * 60));
 		Assert.InRange(Time.time - start, 86, 88.05);
@@ -126,7 +126,7 @@ public class GameTests : Play {
 	public void GeneratorLaysPiecesFillsSpawnPointsAndDestroyerClearsThem() {
 		Start();
 		Sheep sh = Game();
-		sh.invincible = true; // the hazards are not this job
+		sh.invincible = true; // the hazards are not this test
 		Generator gen = Find<Generator>();
 		List<Transform> pieces = new List<Transform> { gen.LTerrain };
 		HashSet<Power> crates = new HashSet<Power>();
@@ -161,7 +161,7 @@ public class GameTests : Play {
 	public void PiecesStillJoinAtTopSpeed() {
 		Start();
 		Sheep sh = Game();
-		sh.invincible = true; // the hazards are not this job
+		sh.invincible = true; // the hazards are not this test
 		sh.Velocity = 13.6f; // the top speed is 450 s of play away
 		Assert.False(Until(() => sh.Dead, 60 * 60)); // a gap between two pieces would drop the sheep
 	}
@@ -170,7 +170,7 @@ public class GameTests : Play {
 	public void BirdsShowTurnAndFlyAtTheSheepAndLeaveTheLanding() {
 		Start("--seed", "2");
 		Sheep sh = Game();
-		sh.invincible = true; // the hits are not this job
+		sh.invincible = true; // the hits are not this test
 		Transform bird = Clone("Bird - Dynamic"), sprite = bird.Find("Bird/Palumma Sprite");
 		float x = X(bird);
 		Assert.False(sprite.GetComponent<SpriteRenderer>().enabled);
